@@ -53,7 +53,7 @@ namespace TextRegionUtilities
 	    {
 	    	new MenuButton("edit fonts...", delegate(MenuButtonArgs args)
 	    	                {
-	    	               	editFontsDialog dialog = new editFontsDialog((TRURegion)context.CurrentRegions[0]);
+	    	               	editMathFontsDialog dialog = new editMathFontsDialog((TRURegion)context.CurrentRegions[0]);
 	    	        		dialog.StartPosition = FormStartPosition.CenterParent;
 	    	        		dialog.ShowDialog();
 	    	                }),

@@ -36,7 +36,8 @@ namespace System.Windows.Forms
         {
             if (SelectedItems == null)
                 return;
-            for (int i = 0; i < SelectedItems.Count; i++)
+            // Backwards, since each deselected item leaves SelectedItems.
+            for (int i = SelectedItems.Count - 1; i >= 0; i--)
             {
                 // Grey is set before deselecting because OnItemSelectionChanged refuses selection
                 // only for grey items.
