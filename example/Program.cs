@@ -75,7 +75,7 @@ namespace ExampleHost
 					continue;
 				}
 				MenuButton item = button;
-				ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Text.Replace("&&", "&"));
+				ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Text);
 				menuItem.Enabled = item.Enabled;
 				menuItem.Visible = item.Visible;
 				if (item.Action != null)

@@ -1,4 +1,4 @@
-// Stand-in of the host program's plug-in API (SMath.Controls): the region classes, only with
+// Stand-in of the host program's plug-in API: the region classes, only with
 // the members the plug-in calls, written for this project. It is not the host's own code.
 using System;
 using System.Collections.Generic;

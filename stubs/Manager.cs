@@ -1,4 +1,4 @@
-// Stand-in of the host program's plug-in API (SMath.Manager): only the members the plug-in
+// Stand-in of the host program's plug-in API: only the members the plug-in
 // calls, written for this project. It is not the host's own code.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in of the host program's plug-in API (SMath.Math, SMath.Math.TypeHandling): only the
+// Stand-in of the host program's plug-in API: only the
 // members the plug-in calls, written for this project. No math is computed.
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

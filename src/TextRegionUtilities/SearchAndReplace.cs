@@ -250,7 +250,7 @@ namespace TextRegionUtilities
 			this.button1.UseVisualStyleBackColor = true;
 			this.button1.Click += this.Button1Click;
 			// userControlOptions1
-			this.userControlOptions1.Location = new Point(6, 66);
+			this.userControlOptions1.Location = new Point(6, 40);
 			this.userControlOptions1.Name = "userControlOptions1";
 			this.userControlOptions1.TabIndex = 3;
 			// tabPage2
