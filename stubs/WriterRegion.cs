@@ -13,6 +13,7 @@ namespace Writer
 	public class WriterRegion : RegionBase
 	{
 		string rtf = string.Empty;
+		string text = string.Empty;
 
 		public WriterRegion(SessionProfile sessionProfile) : base(sessionProfile)
 		{
@@ -34,17 +35,15 @@ namespace Writer
 				{
 					box.Rtf = value;
 					box.Select(0, 0);
-					Text = box.Text;
+					text = box.Text;
 					Font = new SMath.Drawing.FontInfo(box.SelectionFont.Name, box.SelectionFont.Size, box.SelectionFont.Style);
 				}
 			}
 		}
 
-		string Text { get; set; }
-
 		public override Size Size
 		{
-			get { return Measure(Text ?? string.Empty); }
+			get { return Measure(text); }
 			set { }
 		}
 
@@ -55,7 +54,7 @@ namespace Writer
 
 		public override void OnPaint(PaintEventOptions e)
 		{
-			DrawText(e, Text ?? string.Empty, Color.DarkGreen);
+			DrawText(e, text, Color.DarkGreen);
 		}
 
 		public override void FromXml(StorageReader storage, FileParsingContext parsingContext)

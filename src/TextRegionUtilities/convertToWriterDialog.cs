@@ -83,12 +83,11 @@ namespace TextRegionUtilities
 			{
 				checkedListBox1.SetItemChecked(i, checkBox1.Checked);
 			}
-			// Convert stays disabled while nothing is checked.
-			button2.Enabled = checkedListBox1.CheckedIndices.Count > 0;
 		}
 		void CheckedListBox1ItemCheck(object sender, ItemCheckEventArgs e)
 		{
-			// ItemCheck comes before the check changes, so the new value is counted by hand.
+			// Convert stays disabled while nothing is checked. ItemCheck comes before the check
+			// changes, so the new value is counted by hand.
 			button2.Enabled = checkedListBox1.CheckedIndices.Count + (e.NewValue == CheckState.Checked ? 1 : 0) - (e.CurrentValue == CheckState.Checked ? 1 : 0) > 0;
 		}
 
