@@ -23,7 +23,7 @@ namespace ExampleHost
 		public List<MenuButton> InsertItems { get; private set; }
 
 		/// <summary>Opens the worksheet at path (a new one under that name when the file does not
-		/// exist; an unsaved one when path is null) and makes its folder the current directory.</summary>
+		/// exist; an unsaved one when path is null).</summary>
 		public HostForm(string path)
 		{
 			string[] strings = new string[76];
@@ -37,10 +37,7 @@ namespace ExampleHost
 				info.Plugin.Initialize();
 
 			if (path != null)
-			{
 				path = Path.GetFullPath(path);
-				Directory.SetCurrentDirectory(Path.GetDirectoryName(path));
-			}
 			Worksheet = path != null && File.Exists(path) ? Worksheet.Load(path, profile) : new Worksheet(profile, path);
 			Worksheet.Invalidated += delegate { canvas.Invalidate(); };
 

@@ -56,12 +56,14 @@ namespace TextRegionUtilities
 	    	               	editMathFontsDialog dialog = new editMathFontsDialog((TRURegion)context.CurrentRegions[0]);
 	    	        		dialog.StartPosition = FormStartPosition.CenterParent;
 	    	        		dialog.ShowDialog();
+	    	        		dialog.Dispose();
 	    	                }),
 	    	new MenuButton("edit links...", delegate(MenuButtonArgs args)
 	    	                {
 	    	               	editHyperlinkDialog dialog = new editHyperlinkDialog((TRURegion)context.CurrentRegions[0]);
 	    	        		dialog.StartPosition = FormStartPosition.CenterParent;
 	    	        		dialog.ShowDialog();
+	    	        		dialog.Dispose();
 	    	                }),
 	        new MenuButton("-"),
 	        new MenuButton("add links (batch)", delegate(MenuButtonArgs args)
@@ -132,7 +134,7 @@ namespace TextRegionUtilities
 						    					// With no resolver, Load does not fetch external
 						    					// DTDs or entities.
 						    					doc.XmlResolver = null;
-												doc.Load(fileText.Link);
+												doc.Load(Path.Combine(dialog.RootPath, "../" + fileNode.FullPath));
 												XmlNodeList metadata = doc.SelectNodes("/regions/settings/metadata");
 												
 												if (metadata.Count > 0)
@@ -166,6 +168,7 @@ namespace TextRegionUtilities
 						        // All regions are created in one call after the walk.
 						        worksheet.CreateRegions(newRegions.ToArray(), true, LocationCorrectionMode.VerticalTop);
 	                       	}
+	                       	dialog.Dispose();
 	                       }),
 	        new MenuButton("-"),
 	        new MenuButton("Text To Writer Converter", delegate(MenuButtonArgs args)
@@ -173,6 +176,7 @@ namespace TextRegionUtilities
 	                                               	convertToWriterDialog dialog = new convertToWriterDialog((TRURegion)context.CurrentRegions[0]);
 	                                               	dialog.StartPosition = FormStartPosition.CenterParent;
 	                                               	dialog.ShowDialog();
+	                                               	dialog.Dispose();
 	                                               }),
 	        new MenuButton("-"),
 	        new MenuButton("Search && Replace",

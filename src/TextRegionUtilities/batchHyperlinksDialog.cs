@@ -90,7 +90,8 @@ namespace TextRegionUtilities
 		}
 		void PnlOptionsPaint(object sender, PaintEventArgs e)
 		{
-			e.Graphics.DrawLine(new Pen(Color.FromArgb(255, 223, 223, 223)), 0, pnlOptions.Height - 1, pnlOptions.Width, pnlOptions.Height - 1);
+			using (Pen pen = new Pen(Color.FromArgb(255, 223, 223, 223)))
+				e.Graphics.DrawLine(pen, 0, pnlOptions.Height - 1, pnlOptions.Width, pnlOptions.Height - 1);
 			base.OnPaint(e);
 		}
 		void Button101Click(object sender, EventArgs e)
@@ -115,7 +116,9 @@ namespace TextRegionUtilities
 				// checked again.
 				treeView101.Nodes.Clear();
 				progressBar101.Show();
-				backgroundWorker1.RunWorkerAsync();
+				// RootPath reports the folder of the last scan, not the starting folder.
+				RootFolder = textBox101.Text;
+				backgroundWorker1.RunWorkerAsync(RootFolder);
 			}
 		}
 		void Button103Click(object sender, EventArgs e)
@@ -127,6 +130,7 @@ namespace TextRegionUtilities
 			{
 				toolbox.Font = new FontInfo(fs.Font.Name, fs.Font.Size, fs.Font.Style);
 			}
+			fs.Dispose();
 		}
 		void TreeView101AfterCheck(object sender, TreeViewEventArgs e)
 		{
@@ -142,9 +146,7 @@ namespace TextRegionUtilities
 				
 		void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
 		{
-			// RootPath reports the folder of the last scan, not the starting folder.
-			RootFolder = textBox101.Text;
-			TreeNode node = GetTreeNodes(RootFolder);
+			TreeNode node = GetTreeNodes((string)e.Argument);
 			// The tree is trimmed before it is returned, so the UI thread only receives finished
 			// nodes.
 			TrimTree(node.Nodes);
@@ -152,13 +154,13 @@ namespace TextRegionUtilities
 		}
 		void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			progressBar101.Hide();
 			if (e.Error != null)
 			{
 				MessageBox.Show(e.Error.Message);
 			}
 			else if (!e.Cancelled)
 			{
-				progressBar101.Hide();
 				treeView101.Nodes.Add((TreeNode)e.Result);
 				treeView101.ExpandAll(); // to allow user select multiple nodes, files
 			}
@@ -219,7 +221,19 @@ namespace TextRegionUtilities
 			{
 				TreeNode temp = stack.Pop();
 				DirectoryInfo directoryInfo = (DirectoryInfo)temp.Tag;
-				foreach(DirectoryInfo dirInfo in directoryInfo.GetDirectories())
+				DirectoryInfo[] dirInfos;
+				FileInfo[] fInfos;
+				try
+				{
+					dirInfos = directoryInfo.GetDirectories();
+					fInfos = directoryInfo.GetFiles();
+				}
+				catch (UnauthorizedAccessException) when (temp != root)
+				{
+					// An unreadable subfolder stays empty, so TrimTree removes it.
+					continue;
+				}
+				foreach(DirectoryInfo dirInfo in dirInfos)
 				{
 					TreeNode treeNode = new TreeNode(dirInfo.Name);
 	                treeNode.Tag = dirInfo;
@@ -229,10 +243,10 @@ namespace TextRegionUtilities
 	                temp.Nodes.Add(treeNode);
 	                stack.Push(treeNode);
 				}
-				foreach (FileInfo fInfo in directoryInfo.GetFiles())
+				foreach (FileInfo fInfo in fInfos)
 				{
 					// restrict only on SM files
-					if (fInfo.Extension == ".sm" || fInfo.Extension == ".smz")
+					if (fInfo.Extension.ToLowerInvariant() == ".sm" || fInfo.Extension.ToLowerInvariant() == ".smz")
 					{
 		            	temp.Nodes.Add(new TreeNode(fInfo.Name) { ImageIndex = 1, SelectedImageIndex = 1 });
 					}

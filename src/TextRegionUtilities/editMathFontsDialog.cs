@@ -44,7 +44,8 @@ namespace TextRegionUtilities
 		
 		void PnlOptionsPaint(object sender, PaintEventArgs e)
 		{
-			e.Graphics.DrawLine(new Pen(Color.FromArgb(255, 223, 223, 223)), 0, this.pnlOptions.Height - 1, this.pnlOptions.Width, this.pnlOptions.Height - 1);
+			using (Pen pen = new Pen(Color.FromArgb(255, 223, 223, 223)))
+				e.Graphics.DrawLine(pen, 0, this.pnlOptions.Height - 1, this.pnlOptions.Width, this.pnlOptions.Height - 1);
 			base.OnPaint(e);
 		}
 		void Button2Click(object sender, EventArgs e)
@@ -82,6 +83,7 @@ namespace TextRegionUtilities
 			{
 				Font100 = font.Font;
 			}
+			font.Dispose();
 		}
 		void CheckBox1CheckedChanged(object sender, EventArgs e)
 		{

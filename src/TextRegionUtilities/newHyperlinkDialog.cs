@@ -35,7 +35,8 @@ namespace TextRegionUtilities
 
 		void PnlOptionsPaint(object sender, PaintEventArgs e)
 		{
-			e.Graphics.DrawLine(new Pen(Color.FromArgb(255, 223, 223, 223)), 0, this.pnlOptions.Height - 1, this.pnlOptions.Width, this.pnlOptions.Height - 1);
+			using (Pen pen = new Pen(Color.FromArgb(255, 223, 223, 223)))
+				e.Graphics.DrawLine(pen, 0, this.pnlOptions.Height - 1, this.pnlOptions.Width, this.pnlOptions.Height - 1);
 			base.OnPaint(e);
 		}
 		void TextBoxTextChanged(object sender, EventArgs e)
@@ -61,6 +62,7 @@ namespace TextRegionUtilities
 			{
 				this.font = font.Font;
 			}
+			font.Dispose();
 		}
 		void Button1Click(object sender, EventArgs e)
 		{
