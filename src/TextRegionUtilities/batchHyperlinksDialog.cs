@@ -118,7 +118,7 @@ namespace TextRegionUtilities
 				progressBar101.Show();
 				// RootPath reports the folder of the last scan, not the starting folder.
 				RootFolder = textBox101.Text;
-				backgroundWorker1.RunWorkerAsync(RootFolder);
+				backgroundWorker1.RunWorkerAsync();
 			}
 		}
 		void Button103Click(object sender, EventArgs e)
@@ -146,7 +146,7 @@ namespace TextRegionUtilities
 				
 		void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
 		{
-			TreeNode node = GetTreeNodes((string)e.Argument);
+			TreeNode node = GetTreeNodes(RootFolder);
 			// The tree is trimmed before it is returned, so the UI thread only receives finished
 			// nodes.
 			TrimTree(node.Nodes);
