@@ -19,18 +19,18 @@ namespace TextRegionUtilities
 	    	// This is only assigned here, so DragAndDropFileTypes is null until the menu items
 	    	// have been requested.
 	    	dragAndDropFileTypes = new DragAndDropFileType[0];
-	    	MenuButton item6 = new MenuButton(sessionProfile.CurrentLanguage.StringsGUI[75] + " (utilities)");
-	    	MenuButton item2 = new MenuButton("add a new text choosing font", AddRegion);
-			item2.Behavior = MenuButtonBehavior.OncePerBatch;
-	    	MenuButton item3 = new MenuButton("add a new link to a worksheet", AddHyperlink);
-			item3.Behavior = MenuButtonBehavior.OncePerBatch;
-	    	MenuButton item4 = new MenuButton("insert a toolbox", AddToolbox);
-			item4.Behavior = MenuButtonBehavior.OncePerBatch;
-	    	item6.AppendChild(item2);
-	    	item6.AppendChild(item3);
-	    	item6.AppendChild(item4);
+	    	MenuButton utilitiesMenu = new MenuButton(sessionProfile.CurrentLanguage.StringsGUI[75] + " (utilities)");
+	    	MenuButton addTextItem = new MenuButton("add a new text choosing font", AddRegion);
+			addTextItem.Behavior = MenuButtonBehavior.OncePerBatch;
+	    	MenuButton addLinkItem = new MenuButton("add a new link to a worksheet", AddHyperlink);
+			addLinkItem.Behavior = MenuButtonBehavior.OncePerBatch;
+	    	MenuButton addToolboxItem = new MenuButton("insert a toolbox", AddToolbox);
+			addToolboxItem.Behavior = MenuButtonBehavior.OncePerBatch;
+	    	utilitiesMenu.AppendChild(addTextItem);
+	    	utilitiesMenu.AppendChild(addLinkItem);
+	    	utilitiesMenu.AppendChild(addToolboxItem);
 	
-	    	return new MenuButton[] { item6 };
+	    	return new MenuButton[] { utilitiesMenu };
 		}
 		
 		public RegionBase CreateNew(SessionProfile sessionProfile)
@@ -74,42 +74,42 @@ namespace TextRegionUtilities
 	                       	{
 	                       		Worksheet worksheet = ((TRURegion)context.CurrentRegions[0]).Parent;
 						    	List<TextRegion> newRegions = new List<TextRegion>();
-						    	int new_loc1 = ((TRURegion)context.CurrentRegions[0]).Location.X;
-						    	int new_loc2 = ((TRURegion)context.CurrentRegions[0]).Location.Y + 50;
+						    	int newX = ((TRURegion)context.CurrentRegions[0]).Location.X;
+						    	int newY = ((TRURegion)context.CurrentRegions[0]).Location.Y + 50;
 	
 						    	// Depth-first walk of the folder tree. Each folder's heading comes
 						    	// first, then its checked files, then its subfolders.
-						    	Stack<TreeNode> snodeStack = new Stack<TreeNode>();
-						    	snodeStack.Push(dialog.LinksTree[0]);
-						    	while (snodeStack.Count > 0)
+						    	Stack<TreeNode> folderStack = new Stack<TreeNode>();
+						    	folderStack.Push(dialog.LinksTree[0]);
+						    	while (folderStack.Count > 0)
 						    	{
-						    		TreeNode dirNode = snodeStack.Pop();
+						    		TreeNode dirNode = folderStack.Pop();
 						    		// An unchecked folder gets no heading, but its children are
 						    		// still visited.
 						    		if (dirNode.Checked)
 						    		{
 						    			TextRegion dirText = new TextRegion(context.SessionProfile);
 						    			dirText.Text = CreateRelativePath(context, dialog.RootPath, dirNode.FullPath);
-						    			dirText.Location = new System.Drawing.Point(new_loc1, new_loc2);
+						    			dirText.Location = new System.Drawing.Point(newX, newY);
 						    			dirText.FontName = context.CurrentRegions[0].Font.Name;
 						    			// Math.Round rounds halves to even, so 10.5 gives 10 and
 						    			// 11.5 gives 12.
 						    			dirText.FontHeight = (float)Math.Round(context.CurrentRegions[0].Font.Size);
-						    			dirText.Bold = ((int)context.CurrentRegions[0].Font.Style & (int)System.Drawing.FontStyle.Bold) == (int)System.Drawing.FontStyle.Bold;
-									    dirText.Italic = ((int)context.CurrentRegions[0].Font.Style & (int)System.Drawing.FontStyle.Italic) == (int)System.Drawing.FontStyle.Italic;
-									    dirText.Underline = ((int)context.CurrentRegions[0].Font.Style & (int)System.Drawing.FontStyle.Underline) == (int)System.Drawing.FontStyle.Underline;
+						    			dirText.Bold = (context.CurrentRegions[0].Font.Style & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold;
+									    dirText.Italic = (context.CurrentRegions[0].Font.Style & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic;
+									    dirText.Underline = (context.CurrentRegions[0].Font.Style & System.Drawing.FontStyle.Underline) == System.Drawing.FontStyle.Underline;
 						    			newRegions.Add(dirText);
 						    			
 						    			// The next region goes 1.5 line heights lower, so a font
 						    			// height of 20 adds 30.
-						    			new_loc2 += (int)(1.5 * context.CurrentRegions[0].Font.Height);
+						    			newY += (int)(1.5 * context.CurrentRegions[0].Font.Height);
 						    		}
 						    		// Only nodes with children are pushed as folders. They are
 						    		// pushed in reverse so the first child is popped first.
 						    		for (int i = dirNode.Nodes.Count; i > 0; i--)
 						    		{
 						    			if (dirNode.Nodes[i - 1].Nodes.Count > 0)
-						    				snodeStack.Push(dirNode.Nodes[i - 1]);
+						    				folderStack.Push(dirNode.Nodes[i - 1]);
 						    		}
 						    		foreach (TreeNode fileNode in dirNode.Nodes)
 						    		{
@@ -119,9 +119,9 @@ namespace TextRegionUtilities
 						    				TextRegion fileText = new TextRegion(context.SessionProfile);
 						    				fileText.FontName = context.CurrentRegions[0].Font.Name;
 						    				fileText.FontHeight = (float)Math.Round(context.CurrentRegions[0].Font.Size);
-						    				fileText.Bold = ((int)context.CurrentRegions[0].Font.Style & (int)System.Drawing.FontStyle.Bold) == (int)System.Drawing.FontStyle.Bold;
-										    fileText.Italic = ((int)context.CurrentRegions[0].Font.Style & (int)System.Drawing.FontStyle.Italic) == (int)System.Drawing.FontStyle.Italic;
-										    fileText.Underline = ((int)context.CurrentRegions[0].Font.Style & (int)System.Drawing.FontStyle.Underline) == (int)System.Drawing.FontStyle.Underline;
+						    				fileText.Bold = (context.CurrentRegions[0].Font.Style & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold;
+										    fileText.Italic = (context.CurrentRegions[0].Font.Style & System.Drawing.FontStyle.Italic) == System.Drawing.FontStyle.Italic;
+										    fileText.Underline = (context.CurrentRegions[0].Font.Style & System.Drawing.FontStyle.Underline) == System.Drawing.FontStyle.Underline;
 						    				fileText.Link = CreateRelativePath(context, dialog.RootPath, fileNode.FullPath);
 						    				// Index 0 always labels links by file name. .smz files
 						    				// are also labelled by name and never parsed; other
@@ -153,7 +153,7 @@ namespace TextRegionUtilities
 												} else
 													fileText.Text = fileNode.Text;
 						    				}
-						    				fileText.Location = new System.Drawing.Point(new_loc1, new_loc2);
+						    				fileText.Location = new System.Drawing.Point(newX, newY);
 						    				// Shows the translation for the current interface
 						    				// language.
 						    				fileText.ShowTranslationValue(args.SessionProfile.CurrentLanguage.Abbr);
@@ -161,7 +161,7 @@ namespace TextRegionUtilities
 						    				
 						    				// Files step by the new region's own height, while
 						    				// headings step by the font height.
-						    				new_loc2 += (int)(1.5 * fileText.Size.Height);
+						    				newY += (int)(1.5 * fileText.Size.Height);
 						    			}
 						    		}
 						    	}
@@ -233,7 +233,7 @@ namespace TextRegionUtilities
 	    if((dialog.ShowDialog() == DialogResult.OK))
 	    {
 	    	((TextRegion)args.CurrentRegion).FontName = dialog.font.Name;
-			((TextRegion)args.CurrentRegion).FontHeight = (float)(int)dialog.font.Size;
+			((TextRegion)args.CurrentRegion).FontHeight = (int)dialog.font.Size;
 	    	((TextRegion)args.CurrentRegion).Bold = dialog.font.Bold;
 		    ((TextRegion)args.CurrentRegion).Italic = dialog.font.Italic;
 		    ((TextRegion)args.CurrentRegion).Underline = dialog.font.Underline;
