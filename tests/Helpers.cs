@@ -12,7 +12,7 @@ using SMath.Manager;
 
 namespace TextRegionUtilities.Tests
 {
-	/// <summary>Drives the forms that the jobs open, as a person would.</summary>
+	/// <summary>Drives the plug-in's forms as a person would.</summary>
 	static class Ui
 	{
 		/// <summary>Runs act on the next shown form that fits, from inside its modal loop.</summary>

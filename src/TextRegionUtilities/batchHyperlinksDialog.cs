@@ -76,7 +76,7 @@ namespace TextRegionUtilities
 			treeView101.PathSeparator = "/";
 			treeView101.ImageList = imageList;
 			
-			// Linka's texts options
+			// Options for the links' texts
 			comboBox101.SelectedIndex = 0;
 			
 			// async scan dir objects
@@ -198,7 +198,7 @@ namespace TextRegionUtilities
 				foreach (TreeNode node in stack.Pop().Nodes)
 					if (node.Nodes.Count > 0)
 						stack.Push(node);
-					else if (node.Checked == true)
+					else if (node.Checked)
 					{
 						CheckedFiles++;
 					}
@@ -211,9 +211,8 @@ namespace TextRegionUtilities
 		TreeNode GetTreeNodes(string path)
 		{
 			Stack<TreeNode> stack = new Stack<TreeNode>();	// safe, non-recursive tree fill
-			TreeNode root = null;
 			DirectoryInfo info = new DirectoryInfo(path);
-			root = new TreeNode(info.Name);
+			TreeNode root = new TreeNode(info.Name);
             root.Tag = info;
             root.ImageIndex = 0;
             stack.Push(root);

@@ -42,9 +42,9 @@ namespace TextRegionUtilities
 		void Button2Click(object sender, EventArgs e)
 		{
 			List<int> IDs = new List<int>();
-			foreach (TRURegion.TextRegionInfo var in checkedListBox1.CheckedItems)
+			foreach (TRURegion.TextRegionInfo info in checkedListBox1.CheckedItems)
 			{
-				IDs.Add(var.ID);
+				IDs.Add(info.ID);
 			}
 
 			List<RegionBase> oldRegions = new List<RegionBase>();

@@ -27,7 +27,7 @@ namespace TextRegionUtilities
 		Button button3;
 		Button button1;
 		Panel pnlOptions;
-		System.Drawing.Font Font100;
+		System.Drawing.Font mathFont;
 		
 		public editMathFontsDialog(TRURegion TR)
 		{
@@ -39,7 +39,7 @@ namespace TextRegionUtilities
 			this.checkedListBox1.DisplayMember = "Text";
 			this.checkedListBox1.ValueMember = "ID";
 			// This is a separate copy, so picking a new font never changes the toolbox's own font.
-			this.Font100 = new System.Drawing.Font(TR.Font.Name, TR.Font.Size, TR.Font.Style);
+			this.mathFont = new System.Drawing.Font(TR.Font.Name, TR.Font.Size, TR.Font.Style);
 		}
 		
 		void PnlOptionsPaint(object sender, PaintEventArgs e)
@@ -51,9 +51,9 @@ namespace TextRegionUtilities
 		void Button2Click(object sender, EventArgs e)
 		{
 			List<int> IDs = new List<int>();
-			foreach (TRURegion.MathRegionInfo var in checkedListBox1.CheckedItems)
+			foreach (TRURegion.MathRegionInfo info in checkedListBox1.CheckedItems)
 			{
-				IDs.Add(var.ID);;
+				IDs.Add(info.ID);
 			}
 
 			RegionsEnumerator regions = toolbox.Parent.GetRegionsEnumerator();
@@ -64,7 +64,7 @@ namespace TextRegionUtilities
 				// evaluation.
 				if (regions.Current is MathRegion && IDs.Contains(regions.CurrentIndex))
 				{
-					(regions.Current as MathRegion).Font = new SMath.Drawing.FontInfo(Font100.Name, Font100.Size, Font100.Style);
+					(regions.Current as MathRegion).Font = new SMath.Drawing.FontInfo(mathFont.Name, mathFont.Size, mathFont.Style);
 					(regions.Current as MathRegion).PrePainter();
 					(regions.Current as MathRegion).Invalidate();
 				}
@@ -78,10 +78,10 @@ namespace TextRegionUtilities
 		{
 			FontDialog font = new FontDialog();
 			font.FontMustExist = true;
-			font.Font = this.Font100;
+			font.Font = this.mathFont;
 			if(font.ShowDialog() == DialogResult.OK)
 			{
-				Font100 = font.Font;
+				mathFont = font.Font;
 			}
 			font.Dispose();
 		}
