@@ -134,7 +134,7 @@ namespace TextRegionUtilities
 						    					// With no resolver, Load does not fetch external
 						    					// DTDs or entities.
 						    					doc.XmlResolver = null;
-												doc.Load(Path.Combine(dialog.RootPath, "../" + fileNode.FullPath));
+												doc.Load(TreeNodeFilePath(dialog.RootPath, fileNode.FullPath));
 												XmlNodeList metadata = doc.SelectNodes("/regions/settings/metadata");
 												
 												if (metadata.Count > 0)
@@ -255,8 +255,16 @@ namespace TextRegionUtilities
 	string CreateRelativePath(MenuContext context, string treeRoot, string treePath)
 	{
 		string sourcePath = ((TRURegion)context.CurrentRegions[0]).FilePath;
-		string targetPath = Path.Combine(treeRoot, "../" + treePath);
+		string targetPath = TreeNodeFilePath(treeRoot, treePath);
 		return GlobalEnvironment.CreateRelativePath(sourcePath, targetPath);
+	}
+
+	/// <summary>
+	/// The file of a node of the batch dialog's tree, found as CreateRelativePath finds it.
+	/// </summary>
+	static string TreeNodeFilePath(string treeRoot, string treePath)
+	{
+		return Path.Combine(treeRoot, "../" + treePath);
 	}
 
 	void IDisposable.Dispose()
